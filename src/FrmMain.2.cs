@@ -2,6 +2,7 @@ using System.Data;
 using WebApi_Cfg.Classes;
 using WebApi_Cfg.Models;
 using Newtonsoft.Json;
+using static WebApi_Cfg.Classes.SubsFunctions;
 
 namespace WebApi_Cfg
 {

@@ -391,6 +391,9 @@ namespace WebApi_Cfg
 
                 // load users data
                 await LoadUsersData();
+
+                // tables the other forms read (clients for their combos) and their local copy
+                await LoadInitialTables();
             }
             catch
             {
@@ -722,6 +725,370 @@ namespace WebApi_Cfg
             LblUsersLastAccess.Text = string.Empty;
 
             UsersTabBoxesControl(false);
+        }
+
+        #endregion
+
+        #region Configuracion
+
+        /// <summary>
+        /// Reads the settings file into the globals and makes the saved configuration's addresses the
+        /// active ones; with no file the defaults stay.
+        /// </summary>
+        private async Task ReadCfgDataAsync()
+        {
+            try
+            {
+                if (!File.Exists(GlobalAppSettingsFilePath))
+                {
+                    return;
+                }
+
+                var cfgData = JsonConvert.DeserializeObject<CfgData>(await File.ReadAllTextAsync(GlobalAppSettingsFilePath));
+                if (cfgData is null)
+                {
+                    return;
+                }
+
+                // Key2 is the AesEncryption password, so it is restored before the encrypted fields.
+                GlobalEncryptionKey2 = Dpapi.UnprotectFromBase64(cfgData.Key2);
+
+                GlobalAppCfgData = cfgData;
+                GlobalLastUser = cfgData.LastUser;
+                GlobalLastRun = cfgData.LastRun;
+                GlobalConfiguration = cfgData.Configuration;
+                GlobalApiUrlProd = cfgData.ApiUrlProd;
+                GlobalAppUrlProd = cfgData.AppUrlProd;
+                GlobalApiUrlDemo = cfgData.ApiUrlDemo;
+                GlobalAppUrlDemo = cfgData.AppUrlDemo;
+                GlobalSqlServer = AesEncryption.Decrypt(cfgData.SqlServer);
+                GlobalBdPol = AesEncryption.Decrypt(cfgData.BdPol);
+                GlobalLicense = AesEncryption.Decrypt(cfgData.License);
+                GlobalCfgDebugMode = cfgData.DebugMode;
+
+                SetActiveConfiguration();
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Error ReadCfgDataAsync");
+            }
+        }
+
+        /// <summary>
+        /// Saves the settings file, Key1 and Key2 through Dpapi and SqlServer, BdPol and License through
+        /// AesEncryption, and makes the saved values the globals in use.
+        /// </summary>
+        private async Task<bool> SaveCfgDataAsync(string lastUser, string apiUrlProd, string appUrlProd, string sqlServer,
+            string bdPol, int configuration, string apiUrlDemo, string appUrlDemo, string license, int debugMode)
+        {
+            try
+            {
+                // The first save takes the AesEncryption password from this run's Key1.
+                if (string.IsNullOrEmpty(GlobalEncryptionKey2))
+                {
+                    GlobalEncryptionKey2 = GlobalEncryptionKey1;
+                }
+
+                var cfgData = new CfgData
+                {
+                    LastUser = lastUser,
+                    LastRun = DateTime.Now,
+                    Configuration = configuration,
+                    ApiUrlProd = apiUrlProd,
+                    AppUrlProd = appUrlProd,
+                    ApiUrlDemo = apiUrlDemo,
+                    AppUrlDemo = appUrlDemo,
+                    Key1 = Dpapi.ProtectToBase64(GlobalEncryptionKey1),
+                    Key2 = Dpapi.ProtectToBase64(GlobalEncryptionKey2),
+                    SqlServer = AesEncryption.Encrypt(sqlServer),
+                    BdPol = AesEncryption.Encrypt(bdPol),
+                    License = AesEncryption.Encrypt(license),
+                    DebugMode = debugMode
+                };
+
+                Directory.CreateDirectory(GlobalPathCfg);
+                await File.WriteAllTextAsync(GlobalAppSettingsFilePath, JsonConvert.SerializeObject(cfgData, Formatting.Indented));
+
+                GlobalAppCfgData = cfgData;
+                GlobalLastUser = lastUser;
+                GlobalLastRun = cfgData.LastRun;
+                GlobalConfiguration = configuration;
+                GlobalApiUrlProd = apiUrlProd;
+                GlobalAppUrlProd = appUrlProd;
+                GlobalApiUrlDemo = apiUrlDemo;
+                GlobalAppUrlDemo = appUrlDemo;
+                GlobalSqlServer = sqlServer;
+                GlobalBdPol = bdPol;
+                GlobalLicense = license;
+                GlobalCfgDebugMode = debugMode;
+
+                SetActiveConfiguration();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Error SaveCfgDataAsync");
+                MessageBox.Show("Error grabando configuracion - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Configuration 1 uses the production addresses, any other the demo ones.
+        /// </summary>
+        private static void SetActiveConfiguration()
+        {
+            GlobalApiUrl = GlobalConfiguration == 1 ? GlobalApiUrlProd : GlobalApiUrlDemo;
+            GlobalAppUrl = GlobalConfiguration == 1 ? GlobalAppUrlProd : GlobalAppUrlDemo;
+        }
+
+        private Task PageCfgEnter()
+        {
+            TxbCfgWebApiUrlProd.Text = GlobalApiUrlProd;
+            TxbCfgWebAppUrlProd.Text = GlobalAppUrlProd;
+            TxbCfgWebApiUrlDemo.Text = GlobalApiUrlDemo;
+            TxbCfgWebAppUrlDemo.Text = GlobalAppUrlDemo;
+            TxbCfgWebApiUrl.Text = GlobalApiUrl;
+            TxbCfgWebAppUrl.Text = GlobalAppUrl;
+            TxbCfgSqlServer.Text = GlobalSqlServer;
+            TxbCfgBDPol.Text = GlobalBdPol;
+            TxbCfgLic.Text = GlobalLicense;
+            ChkCfgDebugMode.Checked = GlobalCfgDebugMode == 1;
+            CboCfgServer.SelectedIndex = GlobalConfiguration;
+            return Task.CompletedTask;
+        }
+
+        private async void BtnCfgSaveCfg_Click(object sender, EventArgs e)
+        {
+            var saved = await SaveCfgDataAsync(GlobalLastUser, TxbCfgWebApiUrlProd.Text.Trim(), TxbCfgWebAppUrlProd.Text.Trim(),
+                TxbCfgSqlServer.Text.Trim(), TxbCfgBDPol.Text.Trim(), CboCfgServer.SelectedIndex,
+                TxbCfgWebApiUrlDemo.Text.Trim(), TxbCfgWebAppUrlDemo.Text.Trim(),
+                TxbCfgLic.Text.Trim(), ChkCfgDebugMode.Checked ? 1 : 0);
+
+            await PageCfgEnter();
+            if (saved)
+            {
+                MessageBox.Show("Configuracion grabada", "Configuracion", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            _updateApp.CheckUpdate();
+        }
+
+        private void BtnCfgUsersAccess_Click(object sender, EventArgs e)
+        {
+            new FrmUser_Sites().ShowDialog();
+        }
+
+        #endregion
+
+        #region Sucursales / Feeds
+
+        private static DataTable ListToTable(object list, string tableName)
+        {
+            var table = JsonConvert.DeserializeObject<DataTable>(JsonConvert.SerializeObject(list), GlobalJsonSerializerSettings)!;
+            table.TableName = tableName;
+            return table;
+        }
+
+        private static void BindGrid(DataGridView dgv, BindingSource bind)
+        {
+            dgv.DataSource = null;
+            DgvFormat(dgv, false);
+            dgv.DataSource = bind;
+            DgvFormat(dgv, false);
+        }
+
+        private async Task PageSitesEnter()
+        {
+            displaySites = false;
+            displaySitesUploads = false;
+            try
+            {
+                var sites = await _apiClient.GetSitesListAsync("0");
+                if (sites != null)
+                {
+                    _clientSitesDataApiTable = ListToTable(sites, "sites");
+                    _clientSitesDataApiBind = new BindingSource { DataSource = _clientSitesDataApiTable };
+                    BindGrid(DgvSites, _clientSitesDataApiBind);
+                }
+
+                var uploads = await _apiClient.GetUploadsListAsync("0");
+                if (uploads != null)
+                {
+                    _uploadsDataApiTable = ListToTable(uploads, "uploads");
+                    _uploadsDataApiBind = new BindingSource { DataSource = _uploadsDataApiTable };
+                    BindGrid(DgvSitesUploads, _uploadsDataApiBind);
+                    LblSitesUploadsCount.Text = DgvSitesUploads.Rows.Count.ToString("N0");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            displaySites = true;
+            displaySitesUploads = true;
+        }
+
+        private async Task PageFeedsEnter()
+        {
+            displayFeeds = false;
+            try
+            {
+                var feeds = await _apiClient.GetFeedsListAsync();
+                if (feeds != null)
+                {
+                    _feedsDataApiTable = ListToTable(feeds, "feeds");
+                    _feedsDataApiBind = new BindingSource { DataSource = _feedsDataApiTable };
+                    BindGrid(DgvFeeds, _feedsDataApiBind);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            displayFeeds = true;
+        }
+
+        /// <summary>
+        /// The client and site of the selected row of the sites grid, or null with none selected.
+        /// </summary>
+        private DataRow? SelectedSiteRow()
+        {
+            if (!displaySites || DgvSites.SelectedRows.Count == 0) return null;
+            return (DgvSites.SelectedRows[0].DataBoundItem as DataRowView)?.Row;
+        }
+
+        /// <summary>
+        /// The sites tab is reloaded when the cardex form closed after deleting all of a site's data.
+        /// </summary>
+        private async Task OpenSitesInfo(string client, string site)
+        {
+            var frm = new FrmSitesInfo(client, site, _contextService);
+            frm.ShowDialog();
+            if (deleteAllData)
+            {
+                await PageSitesEnter();
+            }
+        }
+
+        private async void BtnSitesInfo_Click(object sender, EventArgs e)
+        {
+            var row = SelectedSiteRow();
+            if (row == null) return;
+            await OpenSitesInfo(row["Client"].ToString()!, row["Site"].ToString()!);
+        }
+
+        private async void BtnSitesAll_Click(object sender, EventArgs e)
+        {
+            var row = SelectedSiteRow();
+            if (row == null) return;
+            await OpenSitesInfo(row["Client"].ToString()!, "0");
+        }
+
+        private async void BtnCfgCdxInf_Click(object sender, EventArgs e)
+        {
+            await OpenSitesInfo("0", "0");
+        }
+
+        private void BtnSiteData_Click(object sender, EventArgs e)
+        {
+            var row = SelectedSiteRow();
+            if (row == null) return;
+            new FrmSitesData(row["Client"].ToString()!, row["Site"].ToString()!).ShowDialog();
+        }
+
+        #endregion
+
+        #region Clientes
+
+        /// <summary>
+        /// The BdPol clients into their combo; a failed connection is logged and leaves it empty.
+        /// </summary>
+        private async void FillClientsBdPol()
+        {
+            try
+            {
+                dtClientsPol = await ReadClientsBdPolAsync();
+                idxClientsPol = BuildIndex(dtClientsPol, 1);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, "Error FillClientsBdPol");
+                dtClientsPol = new DataTable();
+                dtClientsPol.Columns.Add("cve");
+                dtClientsPol.Columns.Add("numero");
+                idxClientsPol = null;
+            }
+
+            CboClientsPol.DataSource = null;
+            CboClientsPol.DataSource = dtClientsPol;
+            CboClientsPol.DisplayMember = dtClientsPol.Columns[0].ToString();
+            CboClientsPol.ValueMember = dtClientsPol.Columns[1].ToString();
+            CboClientsPol.SelectedIndex = -1;
+        }
+
+        private static async Task<DataTable> ReadClientsBdPolAsync()
+        {
+            var table = new DataTable("clientspol");
+            using var connection = new Microsoft.Data.SqlClient.SqlConnection(GlobalBdPol);
+            await connection.OpenAsync();
+            using var command = new Microsoft.Data.SqlClient.SqlCommand("SELECT numero, nombre FROM clientes ORDER BY nombre", connection);
+            using var reader = await command.ExecuteReaderAsync();
+            table.Load(reader);
+
+            // As the other client combos: "    42 - Name" shown, the number as value.
+            table.Columns.Add("cve").SetOrdinal(0);
+            foreach (DataRow row in table.Rows)
+            {
+                row[0] = row[1].ToString()!.PadLeft(6, ' ') + " - " + row[2];
+            }
+
+            return table;
+        }
+
+        private void EnableDisableClientsData(bool status)
+        {
+            TxbClientsId.Enabled = status;
+            TxbClientsNFiscal.Enabled = status;
+            TxbClientsNComercial.Enabled = status;
+            TxbClientsRfc.Enabled = status;
+            TxbClientsPol.Enabled = status;
+            TxbClientsZone.Enabled = status;
+            TxbClientsOffice.Enabled = status;
+            CboClientsPol.Enabled = status;
+            ChkClientsEnabled.Enabled = status;
+            ChkClientsDebug.Enabled = status;
+            ChkClientsStats.Enabled = status;
+            ChkClientsDashboard.Enabled = status;
+        }
+
+        private void DgvClients_SelectionChanged(object sender, EventArgs e)
+        {
+            if (!displayClients) return;
+
+            var row = DgvClients.SelectedRows.Count > 0 ? (DgvClients.SelectedRows[0].DataBoundItem as DataRowView)?.Row : null;
+            if (row == null)
+            {
+                EnableDisableClientsData(false);
+                return;
+            }
+
+            TxbClientsId.Text = row["ClientId"].ToString();
+            TxbClientsNFiscal.Text = row["FiscalName"].ToString();
+            TxbClientsNComercial.Text = row["Name"].ToString();
+            TxbClientsRfc.Text = row["Rfc"].ToString();
+            TxbClientsZone.Text = row["Zone"].ToString();
+            TxbClientsOffice.Text = row["Office"].ToString();
+            ChkClientsEnabled.Checked = row["Enabled"].ToString() == "1";
+            ChkClientsDebug.Checked = row["DebugMode"].ToString() == "1";
+            ChkClientsStats.Checked = row["EnableStats"].ToString() == "1";
+            ChkClientsDashboard.Checked = row["EnableDashboard"].ToString() == "1";
+            EnableDisableClientsData(true);
         }
 
         #endregion

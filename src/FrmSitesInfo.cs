@@ -106,7 +106,7 @@ namespace WebApi_Cfg
         private async void FrmSites_Load(object sender, EventArgs e)
         {
             // Layout numbers are in 96 DPI units. At 144 DPI the factor is 1.5 and S(779) is 1168.
-            var scaleFactor = DeviceDpi / 96f;
+            var scaleFactor = CreateGraphics().DpiX / 96f;
             // Starts false on every open. Only the delete-everything path sets it true, just
             // before closing.
             VarGlobals.deleteAllData = false;
@@ -529,7 +529,7 @@ namespace WebApi_Cfg
         /// </summary>
         private void ChkShowAmount_CheckedChanged(object sender, EventArgs e)
         {
-            var scaleFactor = DeviceDpi / 96f;
+            var scaleFactor = CreateGraphics().DpiX / 96f;
             int S(int value) => (int)(value * scaleFactor);
 
             SubsFunctions.DgvFormat(DgvSiteCardex, ChkShowAmount.Checked);

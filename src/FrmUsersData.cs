@@ -37,7 +37,7 @@ public partial class FrmUsersData : Form
     private void FrmUsersData_Load(object sender, EventArgs e)
     {
         // Offsets are given in 96-DPI pixels. At 144 DPI the factor is 1.5 and S(5) gives 7.
-        var scaleFactor = DeviceDpi / 96.0f;
+        var scaleFactor = CreateGraphics().DpiX / 96.0f;
 
         int S(int v) => (int)(v * scaleFactor);
 

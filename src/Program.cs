@@ -48,9 +48,6 @@ namespace WebApi_Cfg
                 // sink failures are never reported.
                 SelfLog.Enable(msg => { });
                 Log.Information("*** Starting {app} ***", VarGlobals.GlobalFileName);
-                // DPI mode is set before ApplicationConfiguration.Initialize and before any window
-                // is created, because it cannot change once a window exists.
-                Application.SetHighDpiMode(HighDpiMode.PerMonitorV2);
                 ApplicationConfiguration.Initialize();
                 var services = new ServiceCollection();
                 services.AddTransient<FrmMain>();

@@ -85,12 +85,13 @@ internal class UpdateApp
                 return;
             }
 
-            if (Environment.ProcessPath is null)
+            var processPath = Assembly.GetEntryAssembly()?.Location;
+            if (processPath is null)
             {
                 return;
             }
 
-            var fvi = FileVersionInfo.GetVersionInfo(Environment.ProcessPath);
+            var fvi = FileVersionInfo.GetVersionInfo(processPath);
             var appVersion = fvi.FileVersion;
             int appVersionBuild = fvi.FilePrivatePart;
             var versionAppList = fileData.Version!.Split('.');

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic.Devices;
 using Newtonsoft.Json;
 using WebApi_Cfg.Models;
-using PasswordGenerator;
 using Serilog;
 
 namespace WebApi_Cfg.Classes;

@@ -30,7 +30,10 @@ internal static class VarGlobals
     public static string                   GlobalApiUrlDemo           = "https://api.demo.example";
     public static string                   GlobalAppUrlDemo           = "https://app.demo.example";
     
-    public static string                   GlobalFilesUrl             = "https://files.example";
+    /// <summary>
+    /// The update files server; the WEBAPI_CFG_FILES_URL environment variable points it elsewhere.
+    /// </summary>
+    public static string                   GlobalFilesUrl             = Environment.GetEnvironmentVariable("WEBAPI_CFG_FILES_URL") ?? "https://files.example";
     public static string                   GlobalSqlServer            = "sqlserver.example,1433";
     public static string                   GlobalBdPol                = "sqlserver.example,1435";
     public static string                   GlobalLicense              = "000000";
@@ -52,7 +55,7 @@ internal static class VarGlobals
     /// "C:\JalsanixEstadisticaCfg\". Every sub-path below ends in a backslash so that file names
     /// can be appended directly.
     /// </summary>
-    public static string     GlobalPath                   = Path.GetPathRoot(Environment.SystemDirectory) + @"JalsanixEstadisticaCfg" + "\\";
+    public static string     GlobalPath                   = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar) + @"JalsanixEstadisticaCfg" + "\\";
     public static string     GlobalPathBin                = $@"{GlobalPath}" + @"bin" + "\\";
     public static string     GlobalPathLog                = $@"{GlobalPath}" +  @"logs" + "\\";
     public static string     GlobalPathCfg                = $@"{GlobalPath}" + @"cfg" + "\\";
