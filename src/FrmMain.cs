@@ -587,7 +587,7 @@ namespace WebApi_Cfg
                     _usersApiBind = new BindingSource
                     {
                         DataSource = _usersApiTable,
-                        Sort = "username"
+                        Sort = "Username"
                     };
 
                     // unbind and bind
@@ -630,7 +630,7 @@ namespace WebApi_Cfg
                 _usersCompleteDataApiBind = new BindingSource
                 {
                     DataSource = _usersCompleteDataApiTable,
-                    Sort = "username"
+                    Sort = "Username"
                 };
 
                 // unbind and bind

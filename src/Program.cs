@@ -20,6 +20,9 @@ namespace WebApi_Cfg
             // so two copies launched together can both pass.
             Process current = Process.GetCurrentProcess();
             Process[] processes = Process.GetProcessesByName(current.ProcessName);
+            // Under Mono every instance is named after the runtime, so instances are found by their command line.
+            if (Type.GetType("Mono.Runtime") != null)
+                processes = Process.GetProcesses().Where(IsMonoInstance).ToArray();
             if (processes.Length > 1)
                 MessageBox.Show("Application already running!!", "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
@@ -68,6 +71,19 @@ namespace WebApi_Cfg
                     // including the main form.
                     serviceProvider.Dispose();
                 }
+            }
+        }
+
+        private static bool IsMonoInstance(Process process)
+        {
+            try
+            {
+                var args = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
+                return Path.GetFileName(args[0]).StartsWith("mono") && args.Skip(1).Any(a => Path.GetFileName(a) == Path.GetFileName(VarGlobals.GlobalFilePath));
+            }
+            catch
+            {
+                return false;
             }
         }
     }

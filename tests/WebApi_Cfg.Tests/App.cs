@@ -19,7 +19,7 @@ internal static class App
     /// Closes what an earlier test left open and starts from no settings and no session, with the
     /// production pair pointed at apiUrl.
     /// </summary>
-    public static void Reset(string apiUrl)
+    public static void Reset(string apiUrl, bool keepSettings = false)
     {
         Ui.Invoke(() =>
         {
@@ -36,8 +36,10 @@ internal static class App
         });
 
         Directory.CreateDirectory(VarGlobals.GlobalPathCfg);
-        File.Delete(VarGlobals.GlobalAppSettingsFilePath);
+        if (!keepSettings) File.Delete(VarGlobals.GlobalAppSettingsFilePath);
         File.Delete(VarGlobals.GlobalAppTokenFilePath);
+        // The start's update check stays silent: a system without update files.
+        UpdateApp.SystemApp = 0;
         VarGlobals.GlobalApiUrl = VarGlobals.GlobalApiUrlProd = apiUrl;
         VarGlobals.GlobalConfiguration = 1;
         VarGlobals.GlobalFilesUrl = StubUrl;
@@ -45,9 +47,9 @@ internal static class App
         VarGlobals.GlobalAppTokenAccessToken = VarGlobals.GlobalAppTokenRefreshToken = VarGlobals.GlobalAppTokenExpires = "";
     }
 
-    public static FrmMain Start(string apiUrl)
+    public static FrmMain Start(string apiUrl, bool keepSettings = false)
     {
-        Reset(apiUrl);
+        Reset(apiUrl, keepSettings);
         var services = new ServiceCollection();
         services.AddTransient<FrmMain>();
         services.AddScoped<IContextService, ContextService>();
