@@ -74,7 +74,8 @@ internal static class VarGlobals
     /// </summary>
     public static string     GlobalAppSqlDataFileName      = $@"{GlobalFileName}" + @".db";
     public static string     GlobalAppSqlDataFilePath      = $@"{GlobalPathCfg}"+$@"{GlobalAppSqlDataFileName}";
-    public static string     GlobalAppConnectionString     = $@"Data Source={GlobalAppSqlDataFilePath};Cache=Shared";
+    // SQLite opens the file natively, where Mono's mapping of backslashes does not reach.
+    public static string     GlobalAppConnectionString     = $@"Data Source={GlobalAppSqlDataFilePath.Replace('\\', Path.DirectorySeparatorChar)};Cache=Shared";
     
     public static string     GlobalAppGuid                 = Guid.NewGuid().ToString();
     /// <summary>

@@ -13,6 +13,22 @@ public class StartTests
         return new StreamReader(stream).ReadToEnd();
     }
 
+    private static long LocalCount(string table)
+    {
+        try
+        {
+            using var connection = new Microsoft.Data.Sqlite.SqliteConnection(VarGlobals.GlobalAppConnectionString);
+            connection.Open();
+            using var command = connection.CreateCommand();
+            command.CommandText = "SELECT COUNT(*) FROM " + table;
+            return (long)command.ExecuteScalar()!;
+        }
+        catch (Microsoft.Data.Sqlite.SqliteException)
+        {
+            return -1;
+        }
+    }
+
     private static string Windows()
     {
         var info = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { RedirectStandardOutput = true, UseShellExecute = false })!;
@@ -178,6 +194,10 @@ public class StartTests
         var session = File.ReadAllText(VarGlobals.GlobalAppTokenFilePath);
         Assert.DoesNotContain(VarGlobals.GlobalAppTokenAccessToken, session);
         Assert.Contains(VarGlobals.GlobalAppTokenAccessToken, Dpapi.UnprotectFromBase64(session));
+
+        // After the login the loaded tables are copied into the local SQLite file.
+        var users = new HttpRequestsClient().GetUsersAsync("*").GetAwaiter().GetResult()!;
+        Ui.WaitFor(() => LocalCount("users") == users.Count && LocalCount("clients") > 0, "local copy of the tables");
 
         // Double-clicking the user name offers the login again.
         Ui.Invoke(() => Ui.Call(Ui.Get<Label>(main, "LblLoggedUsername"), "OnDoubleClick", EventArgs.Empty));
