@@ -299,7 +299,8 @@ namespace WebApi_Cfg
         private void CboYearsFill()
         {
             var table = new DataTable();
-            table.Columns.Add("year", typeof(int));
+            // Text, as the years it is selected with are: Mono's combo matches values by their type.
+            table.Columns.Add("year", typeof(string));
 
             // Fixed range; only these years can be chosen for the recalculation.
             for (int year = 2020; year <= 2035; year++)

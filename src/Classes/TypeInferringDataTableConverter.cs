@@ -82,7 +82,7 @@ namespace WebApi_Cfg.Classes
             {
                 if (!table.Columns.Contains(name))
                 {
-                    table.Columns.Add(name, columnTypes[name] ?? typeof(string));
+                    table.Columns.Add(name, ColumnType(name, columnTypes[name], rows));
                 }
             }
 
@@ -100,6 +100,20 @@ namespace WebApi_Cfg.Classes
 
             table.EndLoadData();
             return table;
+        }
+
+        /// <summary>
+        /// Whole numbers stay Int32, as the models' int properties are, unless a value needs Int64:
+        /// a combo bound to the column is then selected with the int its callers pass.
+        /// </summary>
+        private static Type ColumnType(string name, Type? firstType, List<Dictionary<string, object?>> rows)
+        {
+            if (firstType != typeof(long))
+            {
+                return firstType ?? typeof(string);
+            }
+
+            return rows.All(r => !r.TryGetValue(name, out var v) || v is not long n || n is >= int.MinValue and <= int.MaxValue) ? typeof(int) : typeof(long);
         }
     }
 }

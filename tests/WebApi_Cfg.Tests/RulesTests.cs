@@ -10,11 +10,12 @@ public class RulesTests
     [Fact]
     public void JsonTables_TypeEachColumnByItsFirstValue_AndAddLateColumns()
     {
-        const string json = "[{\"Id\":1,\"LastAccess\":null,\"Total\":null},{\"Id\":2,\"LastAccess\":\"2026-01-02T03:04:05Z\",\"Total\":12.5,\"Extra\":\"x\"}]";
+        const string json = "[{\"Id\":1,\"Size\":1,\"LastAccess\":null,\"Total\":null},{\"Id\":2,\"Size\":5000000000,\"LastAccess\":\"2026-01-02T03:04:05Z\",\"Total\":12.5,\"Extra\":\"x\"}]";
 
         var table = JsonConvert.DeserializeObject<DataTable>(json, VarGlobals.GlobalJsonSerializerSettings)!;
 
-        Assert.Equal(typeof(long), table.Columns["Id"]!.DataType);
+        Assert.Equal(typeof(int), table.Columns["Id"]!.DataType);
+        Assert.Equal(typeof(long), table.Columns["Size"]!.DataType);
         Assert.Equal(typeof(DateTime), table.Columns["LastAccess"]!.DataType);
         Assert.Equal(typeof(double), table.Columns["Total"]!.DataType);
         Assert.Equal(DBNull.Value, table.Rows[0]["LastAccess"]);
