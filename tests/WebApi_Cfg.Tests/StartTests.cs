@@ -133,19 +133,27 @@ public class StartTests
     [Fact]
     public void Start_MakesTheDesktopShortcut_AndGoesOnWithoutADesktop()
     {
-        var desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-        var shortcut = Path.Combine(desktop, "Estadisticas Cfg.url");
-        if (Directory.Exists(desktop)) Directory.Delete(desktop, true);
+        // Mono takes the desktop folder from XDG_DESKTOP_DIR: a folder of the test's own.
+        var desktop = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+        try
+        {
+            App.Start(App.StubUrl);
+            Ui.WaitForForm("FrmLogin");
+            Assert.False(Directory.Exists(desktop));
 
-        App.Start(App.StubUrl);
-        Ui.WaitForForm("FrmLogin");
-
-        Directory.CreateDirectory(desktop);
-        App.Start(App.StubUrl);
-        Ui.WaitForForm("FrmLogin");
-        var text = File.ReadAllText(shortcut);
-        Assert.Contains("[InternetShortcut]", text);
-        Assert.Matches(@"URL=file:///.+\.exe", text);
+            Directory.CreateDirectory(desktop);
+            App.Start(App.StubUrl);
+            Ui.WaitForForm("FrmLogin");
+            var text = File.ReadAllText(Path.Combine(desktop, "Estadisticas Cfg.url"));
+            Assert.Contains("[InternetShortcut]", text);
+            Assert.Matches(@"URL=file:///.+\.exe", text);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
+            if (Directory.Exists(desktop)) Directory.Delete(desktop, true);
+        }
     }
 
     [Fact]
