@@ -246,7 +246,7 @@ namespace WebApi_Cfg
             {
                 await LoadClientsTabAsync();
                 // Clients are reloaded before the dialog opens, so it reads current client data.
-                FrmUsersData data = new FrmUsersData(userTmp, GetUsersDataTable());
+                using FrmUsersData data = new FrmUsersData(userTmp, GetUsersDataTable());
                 data.ShowDialog();
             }
             catch { }
@@ -380,7 +380,7 @@ namespace WebApi_Cfg
                 {
                     // The summary includes the password returned by the create call, indented
                     // JSON, so it can be handed to the user.
-                    FrmNewUser data = new FrmNewUser(JsonConvert.SerializeObject(new
+                    using FrmNewUser data = new FrmNewUser(JsonConvert.SerializeObject(new
                     {
                         userDataResult[0].Username,
                         userDataResult[0].FirstName,
@@ -428,7 +428,7 @@ namespace WebApi_Cfg
 
         private void ChangePass()
         {
-            FrmChangePassword frm = new FrmChangePassword(LblUsersUserId.Text, TxbUsersUsername.Text.Trim());
+            using FrmChangePassword frm = new FrmChangePassword(LblUsersUserId.Text, TxbUsersUsername.Text.Trim());
             frm.ShowDialog();
         }
 
@@ -451,15 +451,13 @@ namespace WebApi_Cfg
                     pwdOk = true;
                     // The dialog shows whatever text the API client left in the global result
                     // message after the reset call, so this must run right after that call.
-                    FrmNewUser frm1 = new FrmNewUser(VarGlobals.GlobalHttpResultMessage);
-                    frm1.ShowDialog();
+                    using (FrmNewUser frm1 = new FrmNewUser(VarGlobals.GlobalHttpResultMessage)) frm1.ShowDialog();
                     break;
                 case DialogResult.No:
                     var pwdOk2 = await _apiClient.PostResetUserPasswordAsync(LblUsersUserId.Text, "0");
                     if (!pwdOk2) return;
                     pwdOk = true;
-                    FrmNewUser frm2 = new FrmNewUser(VarGlobals.GlobalHttpResultMessage);
-                    frm2.ShowDialog();
+                    using (FrmNewUser frm2 = new FrmNewUser(VarGlobals.GlobalHttpResultMessage)) frm2.ShowDialog();
                     break;
             }
 
@@ -478,7 +476,7 @@ namespace WebApi_Cfg
 
         private void BtnUsersLogs_Click(object sender, EventArgs e)
         {
-            FrmAccess frm = new FrmAccess(LblUsersUserId.Text, GetUsersDataTable(true), 0);
+            using FrmAccess frm = new FrmAccess(LblUsersUserId.Text, GetUsersDataTable(true), 0);
             frm.ShowDialog();
         }
 
@@ -570,19 +568,19 @@ namespace WebApi_Cfg
 
         private void button2_Click(object sender, EventArgs e)
         {
-            FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 0);
+            using FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 0);
             frm.ShowDialog();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 1);
+            using FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 1);
             frm.ShowDialog();
         }
 
         private void BtnUsersTokens_Click(object sender, EventArgs e)
         {
-            FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 2);
+            using FrmAccess frm = new FrmAccess("0", GetUsersDataTable(true), 2);
             frm.ShowDialog();
         }
 

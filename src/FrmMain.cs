@@ -879,7 +879,8 @@ namespace WebApi_Cfg
 
         private void BtnCfgUsersAccess_Click(object sender, EventArgs e)
         {
-            new FrmUser_Sites().ShowDialog();
+            using var frm = new FrmUser_Sites();
+            frm.ShowDialog();
         }
 
         #endregion
@@ -968,8 +969,11 @@ namespace WebApi_Cfg
         /// </summary>
         private async Task OpenSitesInfo(string client, string site)
         {
-            var frm = new FrmSitesInfo(client, site, _contextService);
-            frm.ShowDialog();
+            using (var frm = new FrmSitesInfo(client, site, _contextService))
+            {
+                frm.ShowDialog();
+            }
+
             if (deleteAllData)
             {
                 await PageSitesEnter();
@@ -999,7 +1003,8 @@ namespace WebApi_Cfg
         {
             var row = SelectedSiteRow();
             if (row == null) return;
-            new FrmSitesData(row["Client"].ToString()!, row["Site"].ToString()!).ShowDialog();
+            using var frm = new FrmSitesData(row["Client"].ToString()!, row["Site"].ToString()!);
+            frm.ShowDialog();
         }
 
         #endregion
@@ -1032,12 +1037,16 @@ namespace WebApi_Cfg
             CboClientsPol.SelectedIndex = -1;
         }
 
+        /// <summary>
+        /// The framework's SqlClient: the .NET Framework build of Microsoft.Data.SqlClient needs
+        /// Windows' native network layer, which under Mono fails and stops the process at its end.
+        /// </summary>
         private static async Task<DataTable> ReadClientsBdPolAsync()
         {
             var table = new DataTable("clientspol");
-            using var connection = new Microsoft.Data.SqlClient.SqlConnection(GlobalBdPol);
+            using var connection = new System.Data.SqlClient.SqlConnection(GlobalBdPol);
             await connection.OpenAsync();
-            using var command = new Microsoft.Data.SqlClient.SqlCommand("SELECT numero, nombre FROM clientes ORDER BY nombre", connection);
+            using var command = new System.Data.SqlClient.SqlCommand("SELECT numero, nombre FROM clientes ORDER BY nombre", connection);
             using var reader = await command.ExecuteReaderAsync();
             table.Load(reader);
 

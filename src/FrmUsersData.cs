@@ -559,9 +559,9 @@ public partial class FrmUsersData : Form
         if (CboClients.SelectedIndex <= 0)
         {
             if (string.IsNullOrEmpty(TxbClient.Text.Trim())) return;
-            // FindString matches from the start of the display text. A result of 0 is the blank
-            // placeholder and -1 is no match, so both abort.
-            var findString = CboClients.FindString(TxbClient.Text.Trim());
+            // FindString matches from the start of the display text, where the number is padded to
+            // six. A result of 0 is the blank placeholder and -1 is no match, so both abort.
+            var findString = CboClients.FindString(TxbClient.Text.Trim().PadLeft(6, ' ') + " - ");
             if (findString <= 0) return;
             CboClients.SelectedIndex = findString;
         }

@@ -111,7 +111,7 @@ app.MapPost("/v1/users", (User body) =>
     if (st.Users.Any(u => string.Equals(u.Username, name, StringComparison.OrdinalIgnoreCase))) return Msg(409, "Username ya existe: " + name);
     var u = new UserRec
     {
-        Id = st.Users.Count == 0 ? 1 : st.Users.Max(x => x.Id) + 1, Username = name, FirstName = body.FirstName, LastName = body.LastName, Email = body.Email,
+        Id = st.NextUserId++, Username = name, FirstName = body.FirstName, LastName = body.LastName, Email = body.Email,
         Phone = body.Phone, Enabled = 1, RoleId = 2, Password = Store.NewPassword(), CreatedOn = DateTime.UtcNow, Su = 0, Upload = 0
     };
     st.Users.Add(u);

@@ -272,12 +272,14 @@ public class Store
     public List<HistoryRec> History = new();
     public List<TokenRec> Tokens = new();
     public List<RequestRec> Requests = new();
+    // Ids are never reused, so tokens and records of a deleted user never pass to a new one.
+    public int NextUserId;
     public readonly SemaphoreSlim Gate = new(1, 1);
 
     public static Store Load(string path, JsonSerializerOptions opts)
     {
         var seed = JsonSerializer.Deserialize<Seed>(File.ReadAllText(path), opts) ?? throw new InvalidOperationException("empty seed " + path);
-        var s = new Store { Roles = seed.Roles, Users = seed.Users, Clients = seed.Clients, Links = seed.ClientSites, Files = seed.Files };
+        var s = new Store { Roles = seed.Roles, Users = seed.Users, Clients = seed.Clients, Links = seed.ClientSites, Files = seed.Files, NextUserId = seed.Users.Count == 0 ? 1 : seed.Users.Max(u => u.Id) + 1 };
         var yesterday = s.StartedUtc.Date.AddDays(-1);
         foreach (var ss in seed.Sites)
         {
