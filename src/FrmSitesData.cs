@@ -498,10 +498,9 @@ public class FrmSitesData : Form
         ClearTxb();
         string client = "0";
         string site = "0";
-        // The first client entry is treated as the all-clients list, whose branch text carries the
-        // client number before '/'. Convert.ToInt32 accepts the padding spaces. If parsing fails,
-        // both values stay "0".
-        if (CboClients.SelectedIndex == 0)
+        // Client 0 is the all-clients list, whose branch text carries the client number before '/'.
+        // Convert.ToInt32 accepts the padding spaces. If parsing fails, both values stay "0".
+        if (Convert.ToInt32(CboClients.SelectedValue) == 0)
         {
             try
             {

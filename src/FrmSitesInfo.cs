@@ -581,7 +581,7 @@ namespace WebApi_Cfg
             // Sales dates are shown as stored; converting them would move a midnight-UTC date to
             // the previous day in zones west of UTC. Other DateTime cells: Unspecified is taken as
             // UTC, and Local is left alone.
-            if (e.ColumnIndex == dtCardex.Columns["salesdate"].Ordinal) return;
+            if (e.ColumnIndex == dtCardex.Columns["salesdate"]?.Ordinal) return;
 
             DateTime dataGridDate = Convert.ToDateTime(e.Value);
 

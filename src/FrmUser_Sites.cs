@@ -68,6 +68,9 @@ namespace WebApi_Cfg
                 {
                     await LoadDataUsersByClient();
                 }
+
+                // The filters already set in the boxes apply to the view just loaded.
+                FilterTreeView();
             }
             catch { }
         }

@@ -43,7 +43,8 @@ namespace WebApi_Cfg.Classes
                 var type = column.ValueType;
                 if (type == typeof(DateTime))
                 {
-                    column.DefaultCellStyle.Format = "yyyy-MM-dd HH:mm:ss";
+                    // The general format of the culture: the text the forms' filters compare with.
+                    column.DefaultCellStyle.Format = "G";
                 }
                 else if (type == typeof(decimal) || type == typeof(double) || type == typeof(float))
                 {
