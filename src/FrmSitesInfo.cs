@@ -105,8 +105,9 @@ namespace WebApi_Cfg
 
         private async void FrmSites_Load(object sender, EventArgs e)
         {
-            // Layout numbers are in 96 DPI units. At 144 DPI the factor is 1.5 and S(779) is 1168.
-            var scaleFactor = CreateGraphics().DpiX / 96f;
+            // Layout numbers are in design units (font width 6). When the controls were scaled to a
+            // font 9 wide the factor is 1.5 and S(779) is 1168.
+            var scaleFactor = CurrentAutoScaleDimensions.Width / 6f;
             // Starts false on every open. Only the delete-everything path sets it true, just
             // before closing.
             VarGlobals.deleteAllData = false;
@@ -525,12 +526,12 @@ namespace WebApi_Cfg
         }
 
         /// <summary>
-        /// Showing totals widens the grids and the form by 100 design units (823 to 923) to make
-        /// room for the sum labels. Unchecking restores the load layout.
+        /// Showing totals widens the grids and the form by 100 design units (823 to 923, scaled as
+        /// the controls were) to make room for the sum labels. Unchecking restores the load layout.
         /// </summary>
         private void ChkShowAmount_CheckedChanged(object sender, EventArgs e)
         {
-            var scaleFactor = CreateGraphics().DpiX / 96f;
+            var scaleFactor = CurrentAutoScaleDimensions.Width / 6f;
             int S(int value) => (int)(value * scaleFactor);
 
             SubsFunctions.DgvFormat(DgvSiteCardex, ChkShowAmount.Checked);

@@ -109,6 +109,8 @@ public class SitesTests
             Assert.True(Ui.Get<Label>(info, "LblCliSum").Visible);
             Assert.Equal(plaza.Sum(r => (decimal)r["totalsales"]!).ToString("C2"), Ui.Get<Label>(info, "LblCliSum").Text);
             Assert.Equal(History(Cardex(101, 0)).Sum(r => (decimal)r["totalsales"]!).ToString("C2"), Ui.Get<Label>(info, "LblCliYearSum").Text);
+            Assert.True(info.ClientSize.Width >= Ui.Get<Label>(info, "LblCliSum").Right, "daily sum inside the window");
+            Assert.True(info.ClientSize.Width >= Ui.Get<Button>(info, "BtnSucYearUpdate").Right, "yearly recalculation inside the window");
         });
         CloseInfo(info);
     }
@@ -160,6 +162,7 @@ public class SitesTests
         SelectSite(main, 103, 1);
         var info = OpenInfo(main, "BtnSitesInfo", Rows(Cardex(103, 1)));
         var table = VarGlobals._clientSitesDataApiTable;
+        Ui.Invoke(() => Assert.True(info.ClientSize.Width >= Ui.Get<CheckBox>(info, "ChkSitesDelAll").Right, "Borrar Todo inside the window"));
         Ui.Invoke(() => Ui.Get<CheckBox>(info, "ChkSitesDelAll").Checked = true);
         Assert.False(Ui.Invoke(() => Ui.Get<DateTimePicker>(info, "DtpSitesStartDel").Enabled));
 
