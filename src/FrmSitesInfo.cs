@@ -584,17 +584,7 @@ namespace WebApi_Cfg
             // UTC, and Local is left alone.
             if (e.ColumnIndex == dtCardex.Columns["salesdate"]?.Ordinal) return;
 
-            DateTime dataGridDate = Convert.ToDateTime(e.Value);
-
-            switch (dataGridDate.Kind)
-            {
-                case DateTimeKind.Unspecified:
-                    e.Value = DateTime.SpecifyKind(dataGridDate, DateTimeKind.Utc).ToLocalTime();
-                    break;
-                case DateTimeKind.Utc:
-                    e.Value = dataGridDate.ToLocalTime();
-                    break;
-            }
+            SubsFunctions.Dgv_UtcToLocalTime(sender, e);
         }
 
         private void LblCountDaily_DoubleClick(object sender, EventArgs e)
