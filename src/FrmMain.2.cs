@@ -138,7 +138,8 @@ namespace WebApi_Cfg
             
             try
             {
-                var tmpId = DgvUsers.SelectedRows[0].Cells["id"].Value;
+                // The entered row, since the selection still holds the row being left.
+                var tmpId = DgvUsers.Rows[e.RowIndex].Cells["id"].Value;
                 var tmpData = await _apiClient.GetUsersCompleteListAsync(tmpId.ToString()!);
 
                 if (tmpData != null && tmpData.Count > 0)
@@ -332,21 +333,25 @@ namespace WebApi_Cfg
 
                     // The user is read back so the patch below resends the current values of the
                     // other statistics fields unchanged and only the group name is set.
+                    // A failed read leaves the patch unsent, as a failed patch does.
                     var tmpUsrData = await _apiClient.GetUsersCompleteListAsync(userDataResult[0].Id.ToString());
-                    UserStatisticsParametersPatch data = new()
+                    if (tmpUsrData is { Count: > 0 })
                     {
-                        MinutesRange = tmpUsrData[0].MinutesRange,
-                        GoalStatus = tmpUsrData[0].GoalStatus,
-                        Picture64 = tmpUsrData[0].Picture64,
-                        OnlyTodayData = tmpUsrData[0].OnlyTodayData,
-                        UseMinutesRange = tmpUsrData[0].UseMinutesRange,
-                        IsEditor = tmpUsrData[0].IsEditor,
-                        Position = tmpUsrData[0].Position,
-                        GroupName = groupName
-                    };
-                    // bolNew is true only when this patch succeeds, so the new-user summary with
-                    // the password is shown only after both the create and the patch went through.
-                    bolNew = await _apiClient.PatchUserAdditionalDataAsync(userDataResult[0].Id.ToString(), data);
+                        UserStatisticsParametersPatch data = new()
+                        {
+                            MinutesRange = tmpUsrData[0].MinutesRange,
+                            GoalStatus = tmpUsrData[0].GoalStatus,
+                            Picture64 = tmpUsrData[0].Picture64,
+                            OnlyTodayData = tmpUsrData[0].OnlyTodayData,
+                            UseMinutesRange = tmpUsrData[0].UseMinutesRange,
+                            IsEditor = tmpUsrData[0].IsEditor,
+                            Position = tmpUsrData[0].Position,
+                            GroupName = groupName
+                        };
+                        // bolNew is true only when this patch succeeds, so the new-user summary with
+                        // the password is shown only after both the create and the patch went through.
+                        bolNew = await _apiClient.PatchUserAdditionalDataAsync(userDataResult[0].Id.ToString(), data);
+                    }
                 }
             }
             else

@@ -278,9 +278,10 @@ namespace WebApi_Cfg
                 // user login
                 UserLogin();
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(@"Error - " + ex.Message,
+                    @"Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -307,8 +308,8 @@ namespace WebApi_Cfg
                     return;
                 }
 
-                // Application.Exit does not stop this method, so it keeps running up to the point
-                // where the process ends; the same check follows after Dispose.
+                // Application.Exit does not stop this method, so the same check after Dispose
+                // returns.
                 if (frm.ReturnBool == false)
                 {
                     Application.Exit();
@@ -319,20 +320,22 @@ namespace WebApi_Cfg
                 if (frm.ReturnBool == false)
                 {
                     Application.Exit();
+                    return;
                 }
 
                 _loginUsername = frm.ReturnUsername;
                 _loginPassword = frm.ReturnPassword;
 
                 // A failed login counts one attempt and opens a fresh login form with the last
-                // username filled in. Exit is requested on the fourth failure, when the counter
-                // goes above 3.
+                // username filled in. On the fourth failure, when the counter goes above 3, exit is
+                // requested instead.
                 if (await _userAuthentication.LoginAsync(_loginUsername, _loginPassword) == false)
                 {
                     _countLogs++;
                     if (_countLogs > 3)
                     {
                         Application.Exit();
+                        return;
                     }
 
                     GlobalLastUser = _loginUsername;
@@ -347,9 +350,6 @@ namespace WebApi_Cfg
                 // The user id comes from the token set during LoginAsync, so this line must stay
                 // after a successful login.
                 GlobalUserId = GlobalAppTokenUserId;
-                // The tabs are enabled before the role check. A rejected user gets a new login
-                // form, but the tabs stay enabled.
-                TabControl.Enabled = true;
 
                 // get user data to validate if user is allowed to use this app
                 var userData = (await _apiClient.GetLoggedUserDataAsync(GlobalAppTokenUserId))!;
@@ -372,12 +372,15 @@ namespace WebApi_Cfg
                         @"Este usuario no tiene no tiene los permisos necesarios para usar esta aplicacion!",
                         @"Acceso no autorizado!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Log.Error(@"User " + GlobalUsername + @" don't have the necesary attributes to use this application.");
+                    TabControl.Enabled = false;
                     frm.Dispose();
                     UserLogin();
                     return;
                 }
 
                 Log.Information(@"User " + GlobalUsername + @" logged in.");
+                // The tabs are enabled only after the role check; a rejected user never gets them.
+                TabControl.Enabled = true;
 
                 // save cfg file
                 await SaveCfgDataAsync(GlobalUsername, GlobalApiUrlProd, GlobalAppUrlProd,
@@ -395,9 +398,11 @@ namespace WebApi_Cfg
                 // tables the other forms read (clients for their combos) and their local copy
                 await LoadInitialTables();
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(@"Error - " + ex.Message,
+                    @"Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                UserLogin();
             }
         }
 

@@ -366,6 +366,8 @@ public class FrmSitesData : Form
             boolCboSites = true;
             int siteId = Convert.ToInt32(CboSites.SelectedValue.ToString());
             string site = siteId.ToString();
+            // Client 0 lists every branch; its text carries the branch's client before '/'.
+            if (clientId == 0) client = Convert.ToInt32(CboSites.Text.Split('/')[0]).ToString();
             await LoadClientSiteData(client, site);
         }
     }

@@ -735,9 +735,9 @@ namespace WebApi_Cfg
 
         public void QryYearData(int col)
         {
-            // The filter is applied only when the yearly table has rows; count and total are
-            // refreshed either way.
-            if (historyBs.Count > 0)
+            // The filter is applied only when the yearly table has rows (not only the rows the last
+            // filter left); count and total are refreshed either way.
+            if (dtHistory.Rows.Count > 0)
             {
                 string strFilter = QryStrYearData();
 

@@ -207,6 +207,9 @@ namespace WebApi_Cfg
         private void PopulateTreeViewClientsByUser(List<ClientsGroupedByUser> users)
         {
             trvData.Nodes.Clear();
+            // A rebuilt tree starts collapsed, and so does the toggle button.
+            btnExpandCollapse.Text = "Expandir Todo";
+            isExpanded = false;
 
             foreach (var user in users)
             {
@@ -290,7 +293,8 @@ namespace WebApi_Cfg
                             (string.IsNullOrEmpty(clientNameFilter) || c.ClientName.ToLower().Contains(clientNameFilter)))
                         .ToList()
                 })
-                .Where(u => u.Clients.Any())
+                // A user without sites goes only when a client filter is set.
+                .Where(u => u.Clients.Any() || (string.IsNullOrEmpty(enabledClientFilter) && string.IsNullOrEmpty(clientNameFilter)))
                 .ToList();
 
             PopulateTreeViewClientsByUser(filteredUsers);
@@ -384,6 +388,8 @@ namespace WebApi_Cfg
         private void PopulateTreeViewUsersByClient(List<UserGroupedByClients> clients)
         {
             trvData.Nodes.Clear();
+            btnExpandCollapse.Text = "Expandir Todo";
+            isExpanded = false;
 
             foreach (var client in clients)
             {
@@ -460,7 +466,7 @@ namespace WebApi_Cfg
                             (string.IsNullOrEmpty(usernameFilter) || u.UserName.ToLower().Contains(usernameFilter) || u.FirstName.ToLower().Contains(usernameFilter) || u.LastName.ToLower().Contains(usernameFilter)))
                         .ToList()
                 })
-                .Where(c => c.Users.Any())
+                .Where(c => c.Users.Any() || (string.IsNullOrEmpty(enabledUserFilter) && string.IsNullOrEmpty(usernameFilter)))
                 .ToList();
 
             PopulateTreeViewUsersByClient(filteredClients);

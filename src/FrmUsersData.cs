@@ -202,9 +202,11 @@ public partial class FrmUsersData : Form
         {
             ChkImage.Checked = true;
             Bitmap testimage;
+            // A copy, since a bitmap read from a stream needs that stream for as long as it lives.
             using (var ms = new MemoryStream(Convert.FromBase64String(_userComplete.Picture64)))
+            using (var stored = new Bitmap(ms))
             {
-                testimage = new Bitmap(ms);
+                testimage = new Bitmap(stored);
             }
             pictureBox1.Image = testimage;
         }
@@ -249,7 +251,8 @@ public partial class FrmUsersData : Form
         }
         catch (Exception)
         {
-            // ignored
+            // The previous user's links go, so none is edited under this user's id.
+            DgvClientsSites.DataSource = null;
         }
 
         displayClientsSites = true;
@@ -338,8 +341,10 @@ public partial class FrmUsersData : Form
     {
         openFileDialog1.Dispose();
         strLogoPath = openFileDialog1.FileName;
+        pictureBox1.Image?.Dispose();
         pictureBox1.Image = null;
-        pictureBox1.Image = Image.FromFile(strLogoPath);
+        // Read from a copy in memory, so the file stays free.
+        pictureBox1.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(strLogoPath)));
         MemoryStream stream = new();
         // The chosen file is re-encoded as PNG, the same format SaveUsersData sends.
         pictureBox1.Image.Save(stream, ImageFormat.Png);
@@ -406,11 +411,18 @@ public partial class FrmUsersData : Form
 
     private async void BtnSave_Click(object sender, EventArgs e)
     {
-        // Permissions are sent only after the additional data succeeded. The reload always runs
-        // and resets the recorded onboard and terms values.
-        if (await SaveUsersData()) await SaveSUOption();
+        try
+        {
+            // Permissions are sent only after the additional data succeeded. The reload runs
+            // after every save that did not throw and resets the recorded onboard and terms values.
+            if (await SaveUsersData()) await SaveSUOption();
 
-        await LoadUserData();
+            await LoadUserData();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show("Error - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
     }
 
     private void DgvClientsSites_SelectionChanged(object sender, EventArgs e)
@@ -566,17 +578,18 @@ public partial class FrmUsersData : Form
             CboClients.SelectedIndex = findString;
         }
 
-        // Keeps the reset of the client combo below from starting a site lookup.
-        boolCboClients = false;
         string sendSites = null;
         if (!string.IsNullOrEmpty(TxbSites.Text))
         {
             // Parses, removes duplicates and sorts, so "5,3,5,,1" becomes "1,3,5". A number beyond
-            // int range throws to the callers' catch.
+            // int range throws to the callers' catch, before the guard below is lowered.
             var list = (from t in TxbSites.Text.Trim().Split(',', StringSplitOptions.RemoveEmptyEntries) select Convert.ToInt32(t)).ToList().Distinct().ToList();
             list.Sort();
             sendSites = string.Join(",", list);
         }
+
+        // Keeps the reset of the client combo below from starting a site lookup.
+        boolCboClients = false;
 
         try
         {
@@ -607,9 +620,9 @@ public partial class FrmUsersData : Form
                 TxbSites.Clear();
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // ignored
+            MessageBox.Show("Error - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         displayClientsSites = true;

@@ -58,9 +58,9 @@ internal class UpdateApp
                 var contentObj = JsonConvert.SerializeObject(filesData, Formatting.Indented);
                 res = true;
             }
-            else
+            else if (autorun == false)
             {
-                var _ = $"Error (382) al llamar al API - {response.StatusCode}";
+                MessageBox.Show($"Error (382) al llamar al API - {response.StatusCode}", "Actualización", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             if (!res)
@@ -176,7 +176,7 @@ internal class UpdateApp
             FileName = filePath,
             WorkingDirectory = Path.GetDirectoryName(filePath),
             Arguments = arguments,
-            UseShellExecute = false,
+            UseShellExecute = true,
             Verb = "runas",
             WindowStyle = ProcessWindowStyle.Minimized,
         };
@@ -187,8 +187,9 @@ internal class UpdateApp
 
             return true;
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            MessageBox.Show("Error al iniciar la actualización - " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         return false;

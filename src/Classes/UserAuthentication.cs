@@ -44,7 +44,8 @@ public class UserAuthentication
         // First run or no token file yet
         if (!File.Exists(VarGlobals.GlobalAppTokenFilePath))
         {
-            await SaveTokenDataAsync(new JwtToken()); // creates the file silently
+            // creates the file silently; a failed save has shown its error and ends here
+            if (!await SaveTokenDataAsync(new JwtToken())) return false;
             return await ReadTokenDataAsync();        // re-run read
         }
 
@@ -204,9 +205,10 @@ public class UserAuthentication
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // ignored
+            Log.Error(ex, "Error LoginAsync");
+            MessageBox.Show("Error - " + ex.Message, "LoginAsync Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         return false;

@@ -39,6 +39,26 @@ public class RulesTests
     }
 
     [Fact]
+    public void MissingSession_ThatCannotBeSaved_IsReportedOnce()
+    {
+        App.Reset(App.ClosedUrl);
+        var path = VarGlobals.GlobalAppTokenFilePath;
+        VarGlobals.GlobalAppTokenFilePath = Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid().ToString("N"), "session.dat");
+        try
+        {
+            Task<bool>? read = null;
+            Ui.Post(() => read = new UserAuthentication().ReadTokenDataAsync());
+            Ui.AnswerMessageBox("Error grabando datos de token");
+            Ui.WaitFor(() => read is { IsCompleted: true }, "read ended after one message");
+            Assert.False(read!.Result);
+        }
+        finally
+        {
+            VarGlobals.GlobalAppTokenFilePath = path;
+        }
+    }
+
+    [Fact]
     public void ApiClient_GivesNullOrFalseOnErrors_AndKeepsTheAnswerInTheGlobals()
     {
         App.StartLoggedIn();

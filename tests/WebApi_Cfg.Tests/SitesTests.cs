@@ -98,6 +98,14 @@ public class SitesTests
         Assert.Equal(1, Ui.Invoke(() => grid.RowCount));
         Ui.SetText(info, "TxbFilterCliDate", "");
 
+        // A yearly filter that matched nothing narrows again once it is cleared.
+        var history = Ui.Get<DataGridView>(info, "DgvSiteHistory");
+        var years = Ui.Invoke(() => history.RowCount);
+        Ui.SetText(info, "TxbFilterCliYearSucName", "zzz");
+        Assert.Equal(0, Ui.Invoke(() => history.RowCount));
+        Ui.SetText(info, "TxbFilterCliYearSucName", "");
+        Assert.Equal(years, Ui.Invoke(() => history.RowCount));
+
         var chk = Ui.Get<CheckBox>(info, "ChkShowAmount");
         Assert.False(Ui.Invoke(() => chk.Visible));
         Ui.Invoke(() => Ui.Call(info, "LblCountDaily_DoubleClick", count, EventArgs.Empty));

@@ -175,6 +175,8 @@ public class StartTests
         Ui.AnswerMessageBox("Se encuentra disponible", DialogResult.Yes);
         Ui.WaitFor(() => File.Exists(installer) && new FileInfo(installer).Length > 0, "installer downloaded");
         Assert.StartsWith("Stand-in", File.ReadAllText(installer));
+        // The stand-in's installer is no program, and its failed start is shown.
+        Ui.AnswerMessageBox("Error al iniciar la actualización");
     }
 
     [Fact]
@@ -192,6 +194,7 @@ public class StartTests
 
         App.Login("vendedor", "Vende.2026");
         Ui.AnswerMessageBox("no tiene los permisos");
+        Assert.False(Ui.Invoke(() => Ui.Get<TabControl>(main, "TabControl").Enabled));
         Assert.NotEqual("vendedor", Ui.Invoke(() => Ui.Get<Label>(main, "LblLoggedUsername").Text));
 
         App.Login("admin", "Admin.2026");

@@ -191,6 +191,10 @@ public class UsersTests : IDisposable
         Assert.Equal(new[] { true, true, true }, Ui.Invoke(() => Checks(form, "ChkImage", "ChkTerms", "ChkUpload")));
         Assert.Equal(new Size(6, 4), Ui.Invoke(() => Ui.Get<PictureBox>(form, "pictureBox1").Image.Size));
         Assert.NotEqual("Aceptacion Terminos: ", Ui.Invoke(() => Box(form, "LblUsersTermsAcceptDate")));
+        Ui.SetText(form, "TxbMinutesRange", "cuarenta");
+        Ui.Click(form, "BtnSave");
+        Ui.AnswerMessageBox("Error - ");
+        Assert.True(Ui.Invoke(() => form.Visible));
 
         var links = Ui.Get<DataGridView>(form, "DgvClientsSites");
         Ui.SetText(form, "TxbClient", "101");
