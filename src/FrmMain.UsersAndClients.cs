@@ -8,7 +8,7 @@ namespace WebApi_Cfg
 {
     public partial class FrmMain : Form
     {
-        #region Metodos especiiales
+        #region Metodos especiales
 
         /// <summary>
         /// Only a data row loads a user; a header click (row -1) clears the form, and any load that
