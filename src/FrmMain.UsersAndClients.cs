@@ -370,7 +370,7 @@ namespace WebApi_Cfg
                 // result of the first one decides the success message below.
                 userDataResult = await _apiClient.PatchNewUserAsync(userId, newUser);
 
-                await _apiClient.PatchEnableDisableUserAsyncML(userId, ChkUserEnabled.Checked);
+                await _apiClient.PatchEnableDisableUserAsync(userId, ChkUserEnabled.Checked);
 
                 await _apiClient.PatchUserRoleAsync(userId, TxbUsersRoleId.Text);
             }

@@ -543,12 +543,12 @@ namespace WebApi_Cfg
                 // displayUser stays false while the grid is rebound, so SelectionChanged events
                 // raised by the rebinding are ignored. It is set back to true even after an error.
                 displayUser = false;
-                var tmUsers = await _apiClient.GetUsersAsync("*");
+                var tmpUsers = await _apiClient.GetUsersAsync("*");
 
-                if (tmUsers != null)
+                if (tmpUsers != null)
                 {
                     _usersDataApiTable = JsonConvert.DeserializeObject<DataTable>(
-                        JsonConvert.SerializeObject(tmUsers),
+                        JsonConvert.SerializeObject(tmpUsers),
                         GlobalJsonSerializerSettings);
                     _usersDataApiTable!.TableName = "users";
 

@@ -382,7 +382,7 @@ public class FrmSitesData : Form
         {
             // The list holds every branch of the client, so the row must match both the client and
             // the branch number.
-            SiteInformation? clientSiteData = clientsData.FirstOrDefault((SiteInformation clientsId) => clientsId.Client == Convert.ToInt32(client) && clientsId.Site == Convert.ToInt32(site));
+            SiteInformation? clientSiteData = clientsData.FirstOrDefault(siteInformation => siteInformation.Client == Convert.ToInt32(client) && siteInformation.Site == Convert.ToInt32(site));
             if (clientSiteData == null)
             {
                 return;

@@ -37,7 +37,7 @@ partial class FrmUsersData
         LblUsersLastGuid = new Label();
         LblUsersLastStatus = new Label();
         LblUsersLastMethod = new Label();
-        LblusersLastPath = new Label();
+        LblUsersLastPath = new Label();
         ChkSU = new CheckBox();
         ChkUpload = new CheckBox();
         label9 = new Label();
@@ -274,15 +274,15 @@ partial class FrmUsersData
         LblUsersLastMethod.TabIndex = 66;
         LblUsersLastMethod.Text = "Ultimo Metodo:";
         // 
-        // LblusersLastPath
+        // LblUsersLastPath
         // 
-        LblusersLastPath.AutoSize = true;
-        LblusersLastPath.BorderStyle = BorderStyle.FixedSingle;
-        LblusersLastPath.Location = new Point(7, 372);
-        LblusersLastPath.Name = "LblusersLastPath";
-        LblusersLastPath.Size = new Size(81, 15);
-        LblusersLastPath.TabIndex = 67;
-        LblusersLastPath.Text = "Ultima Ruta:";
+        LblUsersLastPath.AutoSize = true;
+        LblUsersLastPath.BorderStyle = BorderStyle.FixedSingle;
+        LblUsersLastPath.Location = new Point(7, 372);
+        LblUsersLastPath.Name = "LblUsersLastPath";
+        LblUsersLastPath.Size = new Size(81, 15);
+        LblUsersLastPath.TabIndex = 67;
+        LblUsersLastPath.Text = "Ultima Ruta:";
         // 
         // ChkSU
         // 
@@ -326,7 +326,7 @@ partial class FrmUsersData
         panel1.Controls.Add(ChkUsersIsEditor);
         panel1.Controls.Add(ChkUseMinutesRange);
         panel1.Controls.Add(ChkUpload);
-        panel1.Controls.Add(LblusersLastPath);
+        panel1.Controls.Add(LblUsersLastPath);
         panel1.Controls.Add(ChkOnlyTodayData);
         panel1.Controls.Add(ChkSU);
         panel1.Controls.Add(LblUsersLastMethod);
@@ -589,7 +589,7 @@ partial class FrmUsersData
     private Label LblUsersLastGuid;
     private Label LblUsersLastStatus;
     private Label LblUsersLastMethod;
-    private Label LblusersLastPath;
+    private Label LblUsersLastPath;
     private CheckBox ChkSU;
     private CheckBox ChkUpload;
     private Label label9;

@@ -194,7 +194,7 @@ public partial class FrmUsersData : Form
         LblUsersLastStatus.Text = "Ultimo Estado: " + _userComplete.LastStatus;
         LblUsersLastGuid.Text = "Ultimo Guid: " + _userComplete.LastGuid;
         LblUsersLastMethod.Text = "Ultimo Metodo: " + _userComplete.LastMethod;
-        LblusersLastPath.Text = "Ultima Ruta: " + _userComplete.LastPath;
+        LblUsersLastPath.Text = "Ultima Ruta: " + _userComplete.LastPath;
         LblUsersTermsAcceptDate.Text = "Aceptacion Terminos: " + dateTerms;
 
         // A null or empty picture leaves the box cleared and ChkImage unchecked.
@@ -298,7 +298,7 @@ public partial class FrmUsersData : Form
         LblUsersLastIp.Enabled = status;
         LblUsersLastMethod.Enabled = status;
         LblUsersLastStatus.Enabled = status;
-        LblusersLastPath.Enabled = status;
+        LblUsersLastPath.Enabled = status;
         LblUsersUpdatedOn.Enabled = status;
         label10.Enabled = status;
         label12.Enabled = status;

@@ -78,7 +78,7 @@ namespace WebApi_Cfg.Classes
 
         public Task<List<User>?> PatchNewUserAsync(string id, User user) => SendAsync<List<User>>(Patch, "/v1/users/" + id, user);
 
-        public async Task<bool> PatchEnableDisableUserAsyncML(string id, bool enabled) => await SendAsync(Patch, "/v1/users/" + id + "/enabled/" + (enabled ? "1" : "0")) != null;
+        public async Task<bool> PatchEnableDisableUserAsync(string id, bool enabled) => await SendAsync(Patch, "/v1/users/" + id + "/enabled/" + (enabled ? "1" : "0")) != null;
 
         public async Task<bool> PatchUserRoleAsync(string id, string roleId) => await SendAsync(Patch, "/v1/users/" + id + "/role/" + roleId) != null;
 

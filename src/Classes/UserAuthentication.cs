@@ -61,7 +61,7 @@ public class UserAuthentication
             VarGlobals.GlobalAppTokenTokenType = VarGlobals.GlobalAppTokenData.Token_type;
             VarGlobals.GlobalAppTokenExpiresIn = VarGlobals.GlobalAppTokenData.Expires_in;
             VarGlobals.GlobalAppTokenIssued = VarGlobals.GlobalAppTokenData.Issued;
-            VarGlobals.GlobalAppTokenJtwId = VarGlobals.GlobalAppTokenData.Jwtid;
+            VarGlobals.GlobalAppTokenJwtId = VarGlobals.GlobalAppTokenData.Jwtid;
             VarGlobals.GlobalAppTokenUserName = VarGlobals.GlobalAppTokenData.User_name;
             VarGlobals.GlobalAppTokenExpires = VarGlobals.GlobalAppTokenData.Expires;
             VarGlobals.GlobalAppTokenUserId = VarGlobals.GlobalAppTokenData.User_id;
@@ -173,7 +173,7 @@ public class UserAuthentication
                     VarGlobals.GlobalAppTokenExpires = jwtToken.Expires;
                     VarGlobals.GlobalAppTokenExpiresIn = jwtToken.Expires_in;
                     VarGlobals.GlobalAppTokenIssued = jwtToken.Issued;
-                    VarGlobals.GlobalAppTokenJtwId = jwtToken.Jwtid;
+                    VarGlobals.GlobalAppTokenJwtId = jwtToken.Jwtid;
                     VarGlobals.GlobalAppTokenTokenType = jwtToken.Token_type;
                     VarGlobals.GlobalAppTokenUserId = jwtToken.User_id;
                     VarGlobals.GlobalAppTokenUserName = jwtToken.User_name;

@@ -48,7 +48,7 @@ internal static class VarGlobals
     /// gives the folder.
     /// </summary>
     public static string     GlobalCurDir               = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-    public static string     GlobalCurDir2              = AppContext.BaseDirectory;
+    public static string     GlobalBaseDir              = AppContext.BaseDirectory;
     
     /// <summary>
     /// GetPathRoot keeps the trailing separator, so a system folder on C: gives
@@ -108,7 +108,7 @@ internal static class VarGlobals
     public static string     GlobalAppTokenTokenType     = "";
     public static string     GlobalAppTokenUserName      = "";
     public static string     GlobalAppTokenIssued        = "";
-    public static string     GlobalAppTokenJtwId         = "";
+    public static string     GlobalAppTokenJwtId         = "";
     public static string     GlobalAppTokenExpires       = "";
     public static int        GlobalAppTokenExpiresIn     = 0;
     public static int        GlobalAppTokenUserId        = 0;

@@ -265,10 +265,10 @@ public class UsersTests : IDisposable
 
         App.OpenTab(main, 4);
         var tokens = OpenAccess(main, "BtnCfgUsersTokens", "Tokens - *** Todos ***");
-        Assert.Contains(Rows(tokens), r => r.Field<string>("jwtid") == VarGlobals.GlobalAppTokenJtwId && r.Field<string>("username") == name);
+        Assert.Contains(Rows(tokens), r => r.Field<string>("jwtid") == VarGlobals.GlobalAppTokenJwtId && r.Field<string>("username") == name);
         Ui.Invoke(() => Ui.Get<ComboBox>(tokens, "CboUsers").SelectedValue = id);
         Ui.WaitFor(() => Rows(tokens).All(r => N(r, "userid") == id), "tokens of the user");
-        Assert.Equal(new[] { (VarGlobals.GlobalAppTokenJtwId, name, "password") }, Rows(tokens).Select(r => (r.Field<string>("jwtid"), r.Field<string>("username"), r.Field<string>("granttype"))));
+        Assert.Equal(new[] { (VarGlobals.GlobalAppTokenJwtId, name, "password") }, Rows(tokens).Select(r => (r.Field<string>("jwtid"), r.Field<string>("username"), r.Field<string>("granttype"))));
         Ui.Invoke(() => tokens.Close());
         Ui.Run(() => Api.DeleteUserAsync(idle.ToString()));
         Ui.Run(() => Api.DeleteUserAsync(id.ToString()));
