@@ -56,13 +56,16 @@ public class StartTests
         var log = VarGlobals.GlobalPathLog + "WebApi_Cfg.log";
         int Starts() => File.Exists(log) ? ReadShared(log).Split('\n').Count(l => l.Contains("*** Starting WebApi_Cfg ***")) : 0;
         var before = Starts();
+        var errorLog = VarGlobals.GlobalPathLog + "WebApi_Cfg_error.log";
+        if (File.Exists(errorLog)) File.Delete(errorLog);
         var first = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = folder })!;
         Process? second = null;
         try
         {
             WaitUntil(() => Windows().Contains("\"Estadisticas Cfg\""), "main window");
             Assert.Equal(before + 1, Starts());
-            Assert.True(File.Exists(VarGlobals.GlobalPathLog + "WebApi_Cfg_error.log"));
+            // The error log opens with its first error: the failed version request.
+            WaitUntil(() => File.Exists(errorLog), "error log");
 
             second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = folder })!;
             WaitUntil(() => Windows().Contains("\"Error!!\""), "the second start's message");
