@@ -595,9 +595,6 @@ namespace WebApi_Cfg
         {
             await LoadClientsTabAsync();
 
-            // This first table is replaced at once by the copy below.
-            clientsCbo = new DataTable();
-
             // The shared clients table is copied so the blank row and the extra column added here
             // do not change it.
             clientsCbo = VarGlobals._clientsDataApiTable!.Copy();
@@ -650,10 +647,9 @@ namespace WebApi_Cfg
                 {
                     Sites = sites,
                     Client = Convert.ToInt32(client),
-                    User = Convert.ToInt32(id)
+                    User = id
                 };
-                var result = await _apiClient.PostUserClientSites(clientSite);
-                return result;
+                return await _apiClient.PostUserClientSites(clientSite);
             }
             catch (Exception)
             {

@@ -352,7 +352,7 @@ namespace WebApi_Cfg
                 GlobalUserId = GlobalAppTokenUserId;
 
                 // get user data to validate if user is allowed to use this app
-                var userData = (await _apiClient.GetLoggedUserDataAsync(GlobalAppTokenUserId))!;
+                var userData = await _apiClient.GetLoggedUserDataAsync(GlobalAppTokenUserId);
                 if (userData == null)
                 {
                     MessageBox.Show(
@@ -680,7 +680,7 @@ namespace WebApi_Cfg
                 CboUsersRole.Enabled = false;
                 CboUsersRole.DataSource = null;
                 CboUsersRole.DataSource = _rolesApiTable;
-                CboUsersRole!.DisplayMember = _rolesApiTable.Columns["name"]!.ToString();
+                CboUsersRole.DisplayMember = _rolesApiTable.Columns["name"]!.ToString();
                 CboUsersRole.ValueMember = _rolesApiTable.Columns["id"]!.ToString();
                 CboUsersRole.Enabled = true;
             }

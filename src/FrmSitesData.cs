@@ -3,7 +3,6 @@ using System.Data;
 using WebApi_Cfg.Classes;
 using WebApi_Cfg.Models;
 using Newtonsoft.Json;
-using WebApi_Cfg;
 
 namespace WebApi_Cfg;
 
@@ -231,7 +230,6 @@ public class FrmSitesData : Form
         boolCboClients = false;
         try
         {
-            clientsCbo = new DataTable();
             clientsCbo = VarGlobals._clientsDataApiTable.Copy();
             clientsCbo.DefaultView.Sort = "Name";
             clientsCbo = clientsCbo.DefaultView.ToTable();
@@ -244,10 +242,9 @@ public class FrmSitesData : Form
                 {
                     // The number is padded to 6 so entries line up in the Consolas font, e.g. 42
                     // and Acme give "    42 - Acme".
-                    string text = row[1].ToString()!.PadLeft(6, ' ');
-                    string text2 = row[3].ToString();
-                    string text3 = text + " - " + text2;
-                    row[0] = text3;
+                    string number = row[1].ToString()!.PadLeft(6, ' ');
+                    string name = row[3].ToString();
+                    row[0] = number + " - " + name;
                 }
             }
 
@@ -296,18 +293,17 @@ public class FrmSitesData : Form
                     {
                         if (row[3] != DBNull.Value)
                         {
-                            string text = row[3].ToString()!.PadLeft(3, ' ');
+                            string number = row[3].ToString()!.PadLeft(3, ' ');
                             if (client == "0")
                             {
                                 // For client "0" the client number comes before the branch, e.g. "
                                 // 12 /   3 - Centro". CboSites_SelectedIndexChanged_1 splits on
                                 // '/' to recover it.
-                                text = row[2].ToString()!.PadLeft(6, ' ') + " / " + text;
+                                number = row[2].ToString()!.PadLeft(6, ' ') + " / " + number;
                             }
 
-                            string text2 = row[5].ToString();
-                            string text3 = text + " - " + text2;
-                            row[0] = text3;
+                            string name = row[5].ToString();
+                            row[0] = number + " - " + name;
                         }
                     }
 
@@ -414,7 +410,7 @@ public class FrmSitesData : Form
         TxbManualDailySales.Text = clientSiteData.DailySalesGoal.ToString("C2");
         TxbManualWeekOc.Text = clientSiteData.WeeklyOccupation.ToString("N0");
         TxbManualWeekSales.Text = clientSiteData.WeeklySalesGoal.ToString("C2");
-        TxbManualMonthOc.Text = clientSiteData.MonthlyOccupation.ToString("N0"); ;
+        TxbManualMonthOc.Text = clientSiteData.MonthlyOccupation.ToString("N0");
         TxbManualMonthSales.Text = clientSiteData.MonthlySalesGoal.ToString("C2");
         TxbManualYearOc.Text = clientSiteData.AnnualOccupation.ToString("N0");
         TxbManualYearSales.Text = clientSiteData.AnnualSalesGoal.ToString("C2");
@@ -903,14 +899,14 @@ public class FrmSitesData : Form
         label17.TextAlign = ContentAlignment.MiddleLeft;
         CboGoals.DropDownStyle = ComboBoxStyle.DropDownList;
         CboGoals.FormattingEnabled = true;
-        CboGoals.Items.AddRange(new object[3] { "Promedios", "Maximos", "Manual" });
+        CboGoals.Items.AddRange(new object[] { "Promedios", "Maximos", "Manual" });
         CboGoals.Location = new Point(632, 51);
         CboGoals.Name = "CboGoals";
         CboGoals.Size = new Size(77, 21);
         CboGoals.TabIndex = 81;
         CboDebug.DropDownStyle = ComboBoxStyle.DropDownList;
         CboDebug.FormattingEnabled = true;
-        CboDebug.Items.AddRange(new object[2] { "Normal", "Debug" });
+        CboDebug.Items.AddRange(new object[] { "Normal", "Debug" });
         CboDebug.Location = new Point(632, 75);
         CboDebug.Name = "CboDebug";
         CboDebug.Size = new Size(77, 21);
@@ -1198,24 +1194,24 @@ public class FrmSitesData : Form
         BtnUpdate.TabIndex = 88;
         BtnUpdate.Text = "Grabar Cambios";
         BtnUpdate.UseVisualStyleBackColor = true;
-        base.AutoScaleDimensions = new SizeF(6f, 13f);
-        base.AutoScaleMode = AutoScaleMode.Font;
-        base.ClientSize = new Size(743, 492);
-        base.Controls.Add(BtnUpdate);
-        base.Controls.Add(BtnSave);
-        base.Controls.Add(groupBox13);
-        base.Controls.Add(groupBox8);
-        base.Controls.Add(groupBox2);
-        base.Controls.Add(groupBox1);
-        base.Controls.Add(groupBox5);
+        AutoScaleDimensions = new SizeF(6f, 13f);
+        AutoScaleMode = AutoScaleMode.Font;
+        ClientSize = new Size(743, 492);
+        Controls.Add(BtnUpdate);
+        Controls.Add(BtnSave);
+        Controls.Add(groupBox13);
+        Controls.Add(groupBox8);
+        Controls.Add(groupBox2);
+        Controls.Add(groupBox1);
+        Controls.Add(groupBox5);
         Font = new Font("Consolas", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-        base.FormBorderStyle = FormBorderStyle.FixedSingle;
-        base.MaximizeBox = false;
-        base.MinimizeBox = false;
-        base.Name = "FrmSitesData";
-        base.StartPosition = FormStartPosition.CenterParent;
+        FormBorderStyle = FormBorderStyle.FixedSingle;
+        MaximizeBox = false;
+        MinimizeBox = false;
+        Name = "FrmSitesData";
+        StartPosition = FormStartPosition.CenterParent;
         Text = "Datos de Sucursal";
-        base.Load += FrmSitesData_Load;
+        Load += FrmSitesData_Load;
         groupBox5.ResumeLayout(false);
         groupBox5.PerformLayout();
         groupBox1.ResumeLayout(false);

@@ -224,7 +224,7 @@ namespace WebApi_Cfg
             TxbFilterCliYear.Clear();
         }
 
-        // CARGAR DATOS DE CIENTE / SUCURSAL
+        // CARGAR DATOS DE CLIENTE / SUCURSAL
         private async Task LoadClientSiteData(string client, string site)
         {
             // Rebinding the grids raises SelectionChanged, and with this false both selection
@@ -328,7 +328,6 @@ namespace WebApi_Cfg
             {
                 // Works on a copy so the sort and the added column leave the shared global table
                 // untouched.
-                clientsCbo = new DataTable();
                 clientsCbo = VarGlobals._clientsDataApiTable.Copy();
 
                 clientsCbo.DefaultView.Sort = "Name";

@@ -201,14 +201,12 @@ public partial class FrmUsersData : Form
         if (!string.IsNullOrEmpty(_userComplete.Picture64))
         {
             ChkImage.Checked = true;
-            Bitmap testimage;
             // A copy, since a bitmap read from a stream needs that stream for as long as it lives.
             using (var ms = new MemoryStream(Convert.FromBase64String(_userComplete.Picture64)))
             using (var stored = new Bitmap(ms))
             {
-                testimage = new Bitmap(stored);
+                pictureBox1.Image = new Bitmap(stored);
             }
-            pictureBox1.Image = testimage;
         }
 
         await LoadUserSites(userId);
@@ -396,7 +394,7 @@ public partial class FrmUsersData : Form
     private async Task<bool> SaveSUOption()
     {
         // Holds the selected user's numeric id as text, which keys the permissions patch.
-        var username = Convert.ToInt32(CboUsers.SelectedValue).ToString();
+        var userId = Convert.ToInt32(CboUsers.SelectedValue).ToString();
 
         var fromBodySU = new Permissions
         {
@@ -404,9 +402,7 @@ public partial class FrmUsersData : Form
             Upload = ChkUpload.Checked ? 1 : 0
         };
 
-        var response = await _apiClient.PatchPermissionsUserAsync(username, fromBodySU);
-
-        return response;
+        return await _apiClient.PatchPermissionsUserAsync(userId, fromBodySU);
     }
 
     private async void BtnSave_Click(object sender, EventArgs e)
@@ -465,7 +461,6 @@ public partial class FrmUsersData : Form
     private void CboClientsFill()
     {
         boolCboClients = false;
-        clientsCbo = new DataTable();
         // Works on a copy, so the sort and the extra row and column never touch the shared global
         // table.
         clientsCbo = VarGlobals._clientsDataApiTable.Copy();

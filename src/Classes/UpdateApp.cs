@@ -55,7 +55,6 @@ internal class UpdateApp
             {
                 var content = await response.Content.ReadAsStringAsync();
                 filesData = JsonConvert.DeserializeObject<List<FileData>>(content);
-                var contentObj = JsonConvert.SerializeObject(filesData, Formatting.Indented);
                 res = true;
             }
             else if (autorun == false)
@@ -94,7 +93,7 @@ internal class UpdateApp
             var fvi = FileVersionInfo.GetVersionInfo(processPath);
             var appVersion = fvi.FileVersion;
             int appVersionBuild = fvi.FilePrivatePart;
-            var versionAppList = fileData.Version!.Split('.');
+            var versionAppList = fileData.Version.Split('.');
             int versionServer = int.Parse(versionAppList[versionAppList.Length - 1]);
 
             // Comparar partes de la versión

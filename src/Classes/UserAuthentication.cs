@@ -187,7 +187,7 @@ public class UserAuthentication
                     {
                         try
                         {
-                            horas = TimeSpan.FromSeconds(Convert.ToInt64(VarGlobals.GlobalAppTokenExpires.DateToEpoch()));
+                            horas = TimeSpan.FromSeconds(VarGlobals.GlobalAppTokenExpires.DateToEpoch());
                         }
                         catch
                         {
