@@ -758,20 +758,8 @@ namespace WebApi_Cfg
                 // Key2 is the AesEncryption password, so it is restored before the encrypted fields.
                 GlobalEncryptionKey2 = Dpapi.UnprotectFromBase64(cfgData.Key2);
 
-                GlobalAppCfgData = cfgData;
-                GlobalLastUser = cfgData.LastUser;
-                GlobalLastRun = cfgData.LastRun;
-                GlobalConfiguration = cfgData.Configuration;
-                GlobalApiUrlProd = cfgData.ApiUrlProd;
-                GlobalAppUrlProd = cfgData.AppUrlProd;
-                GlobalApiUrlDemo = cfgData.ApiUrlDemo;
-                GlobalAppUrlDemo = cfgData.AppUrlDemo;
-                GlobalSqlServer = AesEncryption.Decrypt(cfgData.SqlServer);
-                GlobalBdPol = AesEncryption.Decrypt(cfgData.BdPol);
-                GlobalLicense = AesEncryption.Decrypt(cfgData.License);
-                GlobalCfgDebugMode = cfgData.DebugMode;
-
-                SetActiveConfiguration();
+                ApplyCfgData(cfgData, AesEncryption.Decrypt(cfgData.SqlServer), AesEncryption.Decrypt(cfgData.BdPol),
+                    AesEncryption.Decrypt(cfgData.License));
             }
             catch (Exception ex)
             {
@@ -814,20 +802,7 @@ namespace WebApi_Cfg
                 Directory.CreateDirectory(GlobalPathCfg);
                 await File.WriteAllTextAsync(GlobalAppSettingsFilePath, JsonConvert.SerializeObject(cfgData, Formatting.Indented));
 
-                GlobalAppCfgData = cfgData;
-                GlobalLastUser = lastUser;
-                GlobalLastRun = cfgData.LastRun;
-                GlobalConfiguration = configuration;
-                GlobalApiUrlProd = apiUrlProd;
-                GlobalAppUrlProd = appUrlProd;
-                GlobalApiUrlDemo = apiUrlDemo;
-                GlobalAppUrlDemo = appUrlDemo;
-                GlobalSqlServer = sqlServer;
-                GlobalBdPol = bdPol;
-                GlobalLicense = license;
-                GlobalCfgDebugMode = debugMode;
-
-                SetActiveConfiguration();
+                ApplyCfgData(cfgData, sqlServer, bdPol, license);
                 return true;
             }
             catch (Exception ex)
@@ -836,6 +811,27 @@ namespace WebApi_Cfg
                 MessageBox.Show("Error grabando configuracion - " + ex.Message, "Error!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Makes the settings the globals in use; the encrypted fields are passed in plain text.
+        /// </summary>
+        private static void ApplyCfgData(CfgData cfgData, string sqlServer, string bdPol, string license)
+        {
+            GlobalAppCfgData = cfgData;
+            GlobalLastUser = cfgData.LastUser;
+            GlobalLastRun = cfgData.LastRun;
+            GlobalConfiguration = cfgData.Configuration;
+            GlobalApiUrlProd = cfgData.ApiUrlProd;
+            GlobalAppUrlProd = cfgData.AppUrlProd;
+            GlobalApiUrlDemo = cfgData.ApiUrlDemo;
+            GlobalAppUrlDemo = cfgData.AppUrlDemo;
+            GlobalSqlServer = sqlServer;
+            GlobalBdPol = bdPol;
+            GlobalLicense = license;
+            GlobalCfgDebugMode = cfgData.DebugMode;
+
+            SetActiveConfiguration();
         }
 
         /// <summary>
